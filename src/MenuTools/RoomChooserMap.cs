@@ -112,6 +112,7 @@ public class RoomChooserMap : MapEditor
 
     public override void Update()
     {
+        zoomWaitFrames = Math.Max(zoomWaitFrames - 1, 0);
         LevelTemplate hoveredLevel = base.TestCheck(mousePosition);
 
         if (nameEntryOpen)

@@ -166,4 +166,20 @@ public class RoomChooserMapTests
         Assert.Equal(6f, camera.Zoom);
         Assert.Equal(Vector2.Zero, camera.Position);
     }
+
+    [Fact]
+    public void RightStickZoomsOneStepEachInterval()
+    {
+        Camera camera = Open(level).Camera;
+        pad = new GamePadState(new GamePadThumbSticks(Vector2.Zero, Vector2.UnitX), new GamePadTriggers(),
+            new GamePadButtons(), new GamePadDPad());
+        List<float> zooms = new List<float>();
+        for (int frame = 0; frame <= 2 * MapEditor.ZoomIntervalFrames; frame++)
+        {
+            Frame();
+            zooms.Add(camera.Zoom);
+        }
+
+        Assert.Equal(zooms.Select((_, frame) => 7f + frame / MapEditor.ZoomIntervalFrames), zooms);
+    }
 }
