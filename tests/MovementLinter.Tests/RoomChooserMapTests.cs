@@ -182,4 +182,178 @@ public class RoomChooserMapTests
 
         Assert.Equal(zooms.Select((_, frame) => 7f + frame / MapEditor.ZoomIntervalFrames), zooms);
     }
+
+    [Fact]
+    public void UnvisitedOrUnknownRoomsAreRefused()
+    {
+        RoomChooserMap chooser = Open(level);
+        PointAt(chooser, "c-03");
+        SetMouse(left: true);
+        Frame();
+        SetMouse(left: false);
+        Press(Keys.Enter);
+        Assert.Empty(accepted);
+
+        Press(Keys.F1);
+        Type("c-03");
+        Press(Keys.Enter);
+        Press(Keys.LeftControl, Keys.Back);
+        Type("zz");
+        Press(Keys.Enter);
+
+        Assert.Empty(accepted);
+        Assert.Same(chooser, Engine.Scene);
+        Assert.Equal(new[] { "event:/ui/main/button_invalid", "event:/ui/main/button_invalid" }, Audio.Played);
+        Assert.Equal("/zz", NameBox());
+    }
+
+    [Fact]
+    public void ConfirmAcceptsTheHoveredRoomAndMiddleOrSpaceClickPans()
+    {
+        RoomChooserMap chooser = Open(level);
+        SetMouse(new Vector2(100, 100));
+        Frame();
+        SetMouse(middle: true);
+        Frame();
+        SetMouse(new Vector2(160, 100), middle: true);
+        Frame();
+        Assert.Equal(new Vector2(-10, 0), chooser.Camera.Position);
+
+        SetMouse();
+        Frame();
+        PointAt(chooser, "a-00");
+        SetMouse(left: true);
+        Frame(Keys.Space);
+        SetMouse(new Vector2(mouse.X, mouse.Y - 60), left: true);
+        Frame(Keys.Space);
+        Assert.Equal(new Vector2(-10, 10), chooser.Camera.Position);
+        Assert.Empty(accepted);
+
+        SetMouse();
+        Frame();
+        PointAt(chooser, "a-00");
+        Frame(Keys.Enter);
+        Assert.Equal(new[] { "a-00" }, accepted);
+    }
+
+    [Fact]
+    public void NameBoxEditsAtTheCursor()
+    {
+        Open(level);
+        Press(Keys.F1);
+        Type("ac");
+        Press(Keys.Left);
+        Type("b");
+        Assert.Equal("/abc", NameBox());
+
+        Press(Keys.Left);
+        Press(Keys.Left);
+        Press(Keys.Left);
+        Type("<");
+        Press(Keys.Right);
+        Press(Keys.Right);
+        Press(Keys.Right);
+        Press(Keys.Right);
+        Type(">");
+        Assert.Equal("/<abc>", NameBox());
+
+        Press(Keys.Home);
+        Type("h");
+        Press(Keys.End);
+        Type("e");
+        Press(Keys.Up);
+        Type("u");
+        Press(Keys.Down);
+        Type("d");
+        Assert.Equal("/uh<abc>ed", NameBox());
+
+        Press(Keys.Left);
+        Press(Keys.Left);
+        Press(Keys.Back);
+        Press(Keys.Delete);
+        Assert.Equal("/uh<abcd", NameBox());
+
+        Press(Keys.Left);
+        Press(Keys.Left);
+        Press(Keys.Left);
+        Press(Keys.LeftControl, Keys.Delete);
+        Press(Keys.Left);
+        Press(Keys.RightControl, Keys.Back);
+        Type("x\t");
+        Assert.Equal("/x<", NameBox());
+
+        foreach (Keys close in new[] { Keys.F1, Keys.OemQuestion, Keys.Escape })
+        {
+            Press(close);
+            Assert.Null(NameBox());
+            Press(Keys.F1);
+            Assert.Equal("/", NameBox());
+            Type("a");
+        }
+
+        Assert.IsType<RoomChooserMap>(Engine.Scene);
+    }
+
+    [Fact]
+    public void TypedVisitedRoomIsCentredAndHighlightedWithABlinkingCursor()
+    {
+        RoomChooserMap chooser = Open(level);
+        Press(Keys.F1);
+        Type("b-02");
+
+        Assert.Equal(new Vector2(100, 11.5f), chooser.Camera.Position);
+        Assert.Contains(Draw.Screen, line => line.StartsWith("Highlight b-02 "));
+        Assert.Equal("/b-02", NameBox());
+
+        List<int> blinks = new List<int>();
+        bool shown = Draw.Screen.Any(line => line.StartsWith("Line "));
+        for (int frame = 0; frame < 100; frame++)
+        {
+            Frame();
+            if (shown != Draw.Screen.Any(line => line.StartsWith("Line ")))
+            {
+                shown = !shown;
+                blinks.Add(frame);
+            }
+        }
+
+        Assert.Equal(new[] { 30, 30 }, blinks.Zip(blinks.Skip(1), (first, next) => next - first));
+    }
+
+    [Fact]
+    public void HelpHasNoF2LineWithoutARespawnAndTheOverworldGetsSnowBack()
+    {
+        Overworld overworld = new Overworld { Snow = new HiresSnow(0.45f) };
+        Open(overworld);
+        Frame();
+        Assert.DoesNotContain("F2:", ManualText());
+
+        Frame(Keys.Escape);
+        Assert.Same(overworld, Engine.Scene);
+        Assert.NotNull(overworld.Snow);
+
+        level.Session.RespawnPoint = null;
+        Open(level);
+        Frame();
+        Assert.DoesNotContain("F2:", ManualText());
+    }
+
+    [Fact]
+    public void WheelStepsByOneAboveOneAndByAQuarterBelowWithinBounds()
+    {
+        Camera camera = Open(level).Camera;
+        List<float> zooms = new List<float>();
+        foreach (int step in new[] { -1, -1, -1, -1, -1, -1, -1, -1, -1, 1, 1, 1, 1 })
+        {
+            SetMouse(wheel: step * 120);
+            Frame();
+            zooms.Add(camera.Zoom);
+        }
+
+        Assert.Equal(new[] { 5f, 4f, 3f, 2f, 1f, 0.75f, 0.5f, 0.25f, 0.25f, 0.5f, 0.75f, 1f, 2f }, zooms);
+        camera.Zoom = 24f;
+        SetMouse(wheel: 120);
+        Frame();
+        Assert.Equal(24f, camera.Zoom);
+    }
 }
