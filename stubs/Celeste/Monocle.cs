@@ -106,7 +106,7 @@ public static class MInput
         Frame++;
         (Keyboard.PreviousState, Keyboard.CurrentState) = (Keyboard.CurrentState, keyboard);
         (Mouse.PreviousState, Mouse.CurrentState) = (Mouse.CurrentState, mouse);
-        GamePads[0].CurrentState = gamePad;
+        (GamePads[0].PreviousState, GamePads[0].CurrentState) = (GamePads[0].CurrentState, gamePad);
     }
 
     public class KeyboardData
@@ -135,6 +135,7 @@ public static class MInput
 
     public class GamePadData
     {
+        public GamePadState PreviousState;
         public GamePadState CurrentState;
     }
 }
