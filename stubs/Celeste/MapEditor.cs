@@ -32,8 +32,10 @@ public class LevelTemplate
         Height = bounds.Height;
     }
 
-    public void RenderHighlight(Camera camera, bool showRespawn, bool drawCountText) =>
-        Draw.Record($"Highlight {Name}", new Vector2(X, Y), new Vector2(X + Width, Y + Height));
+    public void RenderHighlight(Camera camera, bool showRespawn, bool drawCountText) => Record($"Highlight {Name}");
+
+    /// <summary>Records what is drawn over the room's rectangle.</summary>
+    internal void Record(string what) => Draw.Record(what, new Vector2(X, Y), new Vector2(X + Width, Y + Height));
 }
 
 public class MapEditor : Scene
@@ -110,8 +112,7 @@ public class MapEditor : Scene
         foreach (LevelTemplate level in levels)
         {
             string marks = (hovered.Contains(level) ? " hovered" : "") + (level.Type == LevelTemplateType.Unvisited ? " unvisited" : "");
-            Draw.Record($"Room {level.Name}{marks}", new Vector2(level.X, level.Y),
-                new Vector2(level.X + level.Width, level.Y + level.Height));
+            level.Record($"Room {level.Name}{marks}");
         }
 
         Draw.SpriteBatch.End();
