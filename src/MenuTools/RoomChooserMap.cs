@@ -65,9 +65,7 @@ public class RoomChooserMap : MapEditor
 
     public static void EnterMap(AreaKey area, Action<string> onAccept, bool reloadMapData = true)
     {
-        Engine.Scene = new RoomChooserMap(Engine.Scene, area, onAccept, reloadMapData)
-        {
-        };
+        Engine.Scene = new RoomChooserMap(Engine.Scene, area, onAccept, reloadMapData);
     }
 
     private void ReturnToPrevScene()
