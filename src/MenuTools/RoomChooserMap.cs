@@ -159,8 +159,8 @@ public class RoomChooserMap : MapEditor
 
             if (Camera != null)
             {
-                Vector2 cameraMoveVector = new Vector2((float)Input.MoveX * ((!Input.MoveX.Inverted) ? 1 : (-1)),
-                    (float)Input.MoveY * ((!Input.MoveY.Inverted) ? 1 : (-1))) * 300f * Engine.DeltaTime;
+                Vector2 cameraMoveVector = new Vector2(Input.MoveX * (Input.MoveX.Inverted ? -1 : 1),
+                    Input.MoveY * (Input.MoveY.Inverted ? -1 : 1)) * 300f * Engine.DeltaTime;
                 if (Camera.Zoom < 6f)
                 {
                     Camera.Position += cameraMoveVector * (float)Math.Pow(1.3, 6f - Camera.Zoom);
@@ -292,11 +292,11 @@ public class RoomChooserMap : MapEditor
             float? cameraZoom = null;
             if (Math.Abs(gamepadState.ThumbSticks.Right.X) >= 0.5f)
             {
-                cameraZoom = Camera.Zoom + (float)Math.Sign(gamepadState.ThumbSticks.Right.X) * 1f;
+                cameraZoom = Camera.Zoom + Math.Sign(gamepadState.ThumbSticks.Right.X);
             }
             else if (Math.Abs(gamepadState.ThumbSticks.Right.Y) >= 0.5f)
             {
-                cameraZoom = Camera.Zoom + (float)Math.Sign(gamepadState.ThumbSticks.Right.Y) * 1f;
+                cameraZoom = Camera.Zoom + Math.Sign(gamepadState.ThumbSticks.Right.Y);
             }
 
             if (cameraZoom >= 1)
@@ -346,7 +346,7 @@ public class RoomChooserMap : MapEditor
         {
             Camera.Position += new Vector2((lastMouseScreenPosition.X - MInput.Mouse.Position.X) / Camera.Zoom,
                 (lastMouseScreenPosition.Y - MInput.Mouse.Position.Y) / Camera.Zoom);
-            if ((!MInput.Mouse.CheckLeftButton) && (!MInput.Mouse.CheckRightButton) && (!MInput.Mouse.CheckMiddleButton))
+            if (!MInput.Mouse.CheckLeftButton && !MInput.Mouse.CheckRightButton && !MInput.Mouse.CheckMiddleButton)
             {
                 mouseMode = MouseModes.Idle;
             }
