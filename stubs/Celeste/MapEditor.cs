@@ -101,11 +101,6 @@ public class MapEditor : Scene
         }
     }
 
-    public override void Render()
-    {
-        orig_Render();
-    }
-
     public void orig_Render()
     {
         BeginWithCamera();
